@@ -1,4 +1,3 @@
-using Facebook.Unity;
 using PlayFab;
 using PlayFab.ClientModels;
 using PlayFab.Json;

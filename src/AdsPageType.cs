@@ -1,0 +1,10 @@
+public enum AdsPageType
+{
+    none,
+    menu,
+    upgradeOrLevelSelection,
+    lf,
+    lc,
+    prelf,
+    ingame
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NewUI : MonoBehaviour
+{
+    public static bool needSocial = false;
+}
