@@ -917,8 +917,10 @@ public class GameConfigs2018 : MonoBehaviour
     {
         if (string.Equals(clicked, "yes"))
         {
+            PlayerPrefs.SetString("rated", "true");
             if (ratingCoins != 0)
             {
+                gameObject.SendMessage("AddCoinsCallBack", ratingCoins);
                 Zenritro_Utils2018.jarToast("Coins " + ratingCoins + " added..!");
             }
         } else
