@@ -22,7 +22,7 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+        public static ScreenOrientation orientation => ScreenOrientation.Portrait;
         public static int width => 720;
         public static int height => 1280;
     }
