@@ -112,6 +112,8 @@ public static class Program
     {
         if (type == typeof(GameConfigs2018.ONVideoCallBack))
             return new GameConfigs2018.ONVideoCallBack(done => Console.WriteLine("[game] video callback: " + done));
+        if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+            return null; // a scene reference left unassigned
         if (type.IsEnum)
             return Enum.Parse(type, text);
         if (type == typeof(string[]))

@@ -12,6 +12,8 @@ public class JobTests
         InOrder(Run(""), Android + "SetTitle(Offroad Driving)", "[push] OneSignal started: app xml-onesignal-app, project 300000000003",
             "[ui] MenuAd image menu.png", "[scene] load 1", Android + "setLocalNotification(Your truck is waiting!)",
             Android + "setLocalNotification(New tracks are open)");
+        InOrder(Run("", new[] { "exitAdMee=" }), Android + "jarToast(check references menu,exit,popups", "[billing] inventory of",
+            "[ui] MenuAd image menu.png", "[scene] load 1");
     }
 
     [Fact]

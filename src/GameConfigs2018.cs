@@ -115,9 +115,12 @@ public class GameConfigs2018 : MonoBehaviour
         }
 
 
-        menuAdMee.gameObject.SetActive(true);
-        exitAdMee.gameObject.SetActive(true);
-        Allpopups.SetActive(true);
+        if (menuAdMee != null)
+            menuAdMee.gameObject.SetActive(true);
+        if (exitAdMee != null)
+            exitAdMee.gameObject.SetActive(true);
+        if (Allpopups != null)
+            Allpopups.SetActive(true);
 
         if (Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
         {
@@ -387,7 +390,7 @@ public class GameConfigs2018 : MonoBehaviour
             adshowenAt = -AdtoAdDealy;
         }
 
-        if (FinalData.ContainsKey("exitimages"))
+        if (FinalData.ContainsKey("exitimages") && exitAdMee != null)
         {
             exitAdMee.loadAllExitImages();
         }
