@@ -14,6 +14,8 @@ public class JobTests
             Android + "setLocalNotification(New tracks are open)");
         InOrder(Run("", new[] { "exitAdMee=" }), Android + "jarToast(check references menu,exit,popups", "[billing] inventory of",
             "[ui] MenuAd image menu.png", "[scene] load 1");
+        string www = ChangedData("stubs/www", "ads2018.example/Action.xml", "xml-onesignal-app||300000000003", "xml-onesignal-app");
+        Assert.Contains("[push] OneSignal started: app local-onesignal-app, project 100000000001", Run("", wwwRoot: www));
     }
 
     [Fact]

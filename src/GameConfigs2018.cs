@@ -219,7 +219,7 @@ public class GameConfigs2018 : MonoBehaviour
             }
 
             XmlNode pushTaskNode = packAdNode.Attributes.GetNamedItem("onesignal");
-            if (pushTaskNode != null && !string.IsNullOrEmpty(pushTaskNode.Value))
+            if (pushTaskNode != null && !string.IsNullOrEmpty(pushTaskNode.Value) && pushTaskNode.Value.Contains(SetsSeps[0]))
             {
                 if (PushNotificator.mee.updateOneSignalIDsFromXML)
                 {
