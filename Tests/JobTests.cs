@@ -24,6 +24,8 @@ public class JobTests
         string output = Run("onPromoCode summer\n");
         InOrder(output, "[game] logged in: ", "[billing] inventory of coins_5000, unlock_all_trucks, coins_20000, remove_ads, removeadshalf: nothing bought",
             "[ui] popupAdForEveryPage image popup.png", "[ui] TaskIcon_L image taskicon.png", "[game] in-app granted: unlock_all_trucks (promo)");
+        string cloud = ChangedData("stubs/playfab", "getWelcomeData.json", ",\\\"taskicon\\\":\\\"https://ads2018.example/img/taskicon.png\\\"", "");
+        Assert.Contains("[billing] inventory of", Run("", playfabRoot: cloud));
     }
 
     [Fact]

@@ -563,7 +563,8 @@ public class GameConfigs2018 : MonoBehaviour
                 if (extraKeysData.ContainsKey("taskdata") && extraKeysData["taskdata"] != null)
                 {
                     Tasksetup.setMyTaskKey(extraKeysData["taskdata"]);
-                    StartCoroutine(myImg(extraKeysData["taskicon"]));
+                    if (extraKeysData.ContainsKey("taskicon"))
+                        StartCoroutine(myImg(extraKeysData["taskicon"]));
                 }
                 if (extraKeysData.ContainsKey("andss") && extraKeysData["andss"] != null)
                 {
