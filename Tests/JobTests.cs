@@ -65,7 +65,7 @@ public class JobTests
             Android + "shareWhatsapp(https://share.example/offroad/)", Android + "shareTwitter(Try this)",
             Android + "shareFBMessenger(https://share.example/offroad/)", Android + "shareFB(hello)",
             "[url] https://www.facebook.com/sharer/sharer.php?u=https://share.example/offroad/",
-            Android + "StartShareIntentMedia(Hello Share Intent, This is my text to share, , iVBORw0KGgo");
+            Android + "StartShareIntentMedia(Hello Share Intent, This is my text to share, , iVBORw0KGgo", ", , False, 1)");
     }
 
     [Fact]

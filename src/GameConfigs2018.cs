@@ -1227,7 +1227,7 @@ public class GameConfigs2018 : MonoBehaviour
         var base64Image = System.Convert.ToBase64String(image);
 
         // initiate the share intent with mail subject
-        StartShareIntent(caption, message, subject, base64Image, packageNamePattern, JPG);
+        StartShareIntent(caption, message, subject, base64Image, packageNamePattern, PNG);
     }
 
 
