@@ -64,7 +64,7 @@ public class JobTests
         InOrder(Run("shareWhatsapp\nshareTwitter \"Try this\"\nshareFBMessenger\nshareFB hello\nshareunlock\nShareScreehshotFullScreen\nwait 0.2\n"),
             Android + "shareWhatsapp(https://share.example/offroad/)", Android + "shareTwitter(Try this)",
             Android + "shareFBMessenger(https://share.example/offroad/)", Android + "shareFB(hello)",
-            "[url] https://www.facebook.com/sharer/sharer.php?u=https://share.example/offroad/",
+            "[url] https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fshare.example%2Foffroad%2F",
             Android + "StartShareIntentMedia(Hello Share Intent, This is my text to share, , iVBORw0KGgo", ", , False, 1)");
     }
 

@@ -1094,7 +1094,7 @@ public class GameConfigs2018 : MonoBehaviour
     public void shareunlock()
     {
         string baseHTML = "https://www.facebook.com/sharer/sharer.php?u=";
-        string href = baseHTML + System.Uri.EscapeUriString(uponsharelink);
+        string href = baseHTML + System.Uri.EscapeDataString(uponsharelink);
         Application.OpenURL(href);        
     }
     public void shareFB(string msg = "")
