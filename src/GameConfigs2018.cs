@@ -1280,7 +1280,10 @@ public class GameConfigs2018 : MonoBehaviour
 
         if (string.IsNullOrEmpty(www2.error))
         {
-            currentImageforInternalAd = www2.texture;
+            if (currentImageforInternalAd == null)
+                currentImageforInternalAd = www2.texture;
+            else
+                www2.LoadImageIntoTexture(currentImageforInternalAd);
         } else
         {
             Zenritro_Utils2018.jarToast("internalAderror:" + www2.error + " path=" + imgg, true);

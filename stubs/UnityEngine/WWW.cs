@@ -45,6 +45,15 @@ namespace UnityEngine
                     png ? BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20)) : 8, TextureFormat.RGBA32, false) { name = fileName };
             }
         }
+
+        // Loads the image into a texture that is there already, in place of a new one; its name stands for the image.
+        public void LoadImageIntoTexture(Texture2D tex)
+        {
+            Texture2D loaded = texture;
+            tex.width = loaded.width;
+            tex.height = loaded.height;
+            tex.name = loaded.name;
+        }
     }
 
     public enum TextureFormat { RGB24, RGBA32 }
@@ -57,8 +66,8 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public int width { get; }
-        public int height { get; }
+        public int width { get; internal set; }
+        public int height { get; internal set; }
 
         // There is no screen to read: the pixels stay blank.
         public void ReadPixels(Rect source, int destX, int destY) { }
