@@ -195,22 +195,22 @@ public class GameConfigs2018 : MonoBehaviour
         if (string.IsNullOrEmpty(xmldata.error) && xmldata.text != null && xmldata.text.Length > 2)
         {
             Invoke("backUpMenuGo", 10);
-            var xmlQues = new XmlDocument();
-            xmlQues.XmlResolver = null;
-            xmlQues.LoadXml(xmldata.text);
+            var categoryXml = new XmlDocument();
+            categoryXml.XmlResolver = null;
+            categoryXml.LoadXml(xmldata.text);
 
-            XmlNode packAdNode = xmlQues.SelectSingleNode("games/" + packageID); //games
+            XmlNode packAdNode = categoryXml.SelectSingleNode("games/" + packageID); //games
             if (packAdNode != null)
             {
                 menuAdClickLink = packAdNode.Attributes.GetNamedItem("linkto").Value;
             } else
             {
-                packAdNode = xmlQues.SelectSingleNode("games/common"); //games
+                packAdNode = categoryXml.SelectSingleNode("games/common"); //games
                 menuAdClickLink = packAdNode.Attributes.GetNamedItem("linkto").Value;
             }
-            string mimgg = packAdNode.Attributes.GetNamedItem("mimg").Value;
-            if (mimgg.Length > 2)
-                StartCoroutine(LoadMenuAdImmediatly(mimgg));
+            string menuImgLink = packAdNode.Attributes.GetNamedItem("mimg").Value;
+            if (menuImgLink.Length > 2)
+                StartCoroutine(LoadMenuAdImmediately(menuImgLink));
             else
             {
                 CancelInvoke("backUpMenuGo");
@@ -218,13 +218,13 @@ public class GameConfigs2018 : MonoBehaviour
                     SceneManager.LoadScene(AdsetupSceneIndex + 1);
             }
 
-            XmlNode pushTaskNode = packAdNode.Attributes.GetNamedItem("onesignal");
-            if (pushTaskNode != null && !string.IsNullOrEmpty(pushTaskNode.Value) && pushTaskNode.Value.Contains(SetsSeps[0]))
+            XmlNode oneSignalNode = packAdNode.Attributes.GetNamedItem("onesignal");
+            if (oneSignalNode != null && !string.IsNullOrEmpty(oneSignalNode.Value) && oneSignalNode.Value.Contains(SetsSeps[0]))
             {
                 if (PushNotificator.mee.updateOneSignalIDsFromXML)
                 {
-                    string[] fdd = pushTaskNode.Value.Split(SetsSeps, System.StringSplitOptions.None);
-                    PushNotificator.mee.initOneSignalWithDisID(fdd[0], fdd[1]);
+                    string[] oneSignalIDs = oneSignalNode.Value.Split(SetsSeps, System.StringSplitOptions.None);
+                    PushNotificator.mee.initOneSignalWithDisID(oneSignalIDs[0], oneSignalIDs[1]);
                 }
             } else
             {
@@ -260,7 +260,7 @@ public class GameConfigs2018 : MonoBehaviour
         if (SceneManager.GetActiveScene().buildIndex == AdsetupSceneIndex)
             SceneManager.LoadScene(AdsetupSceneIndex + 1);
     }
-    IEnumerator LoadMenuAdImmediatly(string imgLink)
+    IEnumerator LoadMenuAdImmediately(string imgLink)
     {
         if (imgLink.Contains(".jpg"))
         {
@@ -293,9 +293,9 @@ public class GameConfigs2018 : MonoBehaviour
         if (SceneManager.GetActiveScene().buildIndex == AdsetupSceneIndex)
             SceneManager.LoadScene(AdsetupSceneIndex + 1);
     }
-    public void getver(string linkss)
+    public void getver(string link)
     {
-        linknewver = linkss;
+        linknewver = link;
     }
     void OnEnable()
     {
