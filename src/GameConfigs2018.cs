@@ -354,7 +354,7 @@ public class GameConfigs2018 : MonoBehaviour
 
         PlayFabClientAPI.ExecuteCloudScript(request, (result) =>
         {
-            JsonObject jsonResult = ((JsonObject)result.FunctionResult);
+            JsonObject jsonResult = (JsonObject)result.FunctionResult;
             if (jsonResult != null)
             {
                 object messageValue;
@@ -370,7 +370,7 @@ public class GameConfigs2018 : MonoBehaviour
             {
                 Zenritro_Utils2018.jarToast("Cloud Error 2018");
             }
-        }, (error2) =>
+        }, (error) =>
         {
             Zenritro_Utils2018.jarToast("Network Connection Error..!");
         });
@@ -428,57 +428,57 @@ public class GameConfigs2018 : MonoBehaviour
         }
         if (FinalData.ContainsKey("share"))
         {
-            string[] rateTime = FinalData["share"].Split('_');
-            if (rateTime.Length > 2)
+            string[] shareData = FinalData["share"].Split('_');
+            if (shareData.Length > 2)
             {
                 if (isLevelBased)
                 {
-                    if (rateTime[0].Contains(","))
+                    if (shareData[0].Contains(","))
                     {
                         shareInLevels = new List<int>();
-                        for (int i = 0; i < rateTime[0].Split(',').Length; i++)
+                        for (int i = 0; i < shareData[0].Split(',').Length; i++)
                         {
-                            shareInLevels.Add(int.Parse(rateTime[0].Split(',')[i]));
+                            shareInLevels.Add(int.Parse(shareData[0].Split(',')[i]));
                         }
                     } else
                     {
                         Zenritro_Utils2018.jarToast("R should be Levels Based.");
                     }
                 }
-                shareCoins = int.Parse(rateTime[1]);
-                shareMessage = rateTime[2];
+                shareCoins = int.Parse(shareData[1]);
+                shareMessage = shareData[2];
             }
         }
         if (FinalData.ContainsKey("discounthalf"))
         {
-            string[] rateTime = FinalData["discounthalf"].Split('_');
-            if (rateTime.Length > 2)
+            string[] discountData = FinalData["discounthalf"].Split('_');
+            if (discountData.Length > 2)
             {
                 if (isLevelBased)
                 {
-                    if (rateTime[0].Contains(","))
+                    if (discountData[0].Contains(","))
                     {
                         discountInLevels = new List<int>();
-                        for (int i = 0; i < rateTime[0].Split(',').Length; i++)
+                        for (int i = 0; i < discountData[0].Split(',').Length; i++)
                         {
-                            discountInLevels.Add(int.Parse(rateTime[0].Split(',')[i]));
+                            discountInLevels.Add(int.Parse(discountData[0].Split(',')[i]));
                         }
                     } else
                     {
                         Zenritro_Utils2018.jarToast("R should be Levels Based.");
                     }
                 }
-                discountID = rateTime[1];
-                discountMessage = rateTime[2];
+                discountID = discountData[1];
+                discountMessage = discountData[2];
                 print("Discount ID = " + discountID);
-                List<string> adsList = new List<string>();
-                foreach (string strrrr in mee.inappIds_All)
+                List<string> inappIdsList = new List<string>();
+                foreach (string inappId in mee.inappIds_All)
                 {
-                    adsList.Add(strrrr);
+                    inappIdsList.Add(inappId);
                 }
-                adsList.Add(discountID);
+                inappIdsList.Add(discountID);
                 PlayerPrefs.SetInt(discountID + "onetime", 1);
-                mee.inappIds_All = adsList.ToArray();
+                mee.inappIds_All = inappIdsList.ToArray();
             }
         }
 
@@ -498,12 +498,12 @@ public class GameConfigs2018 : MonoBehaviour
         }
         if (FinalData.ContainsKey("popupad"))
         {
-            string[] abcd = FinalData["popupad"].Split(Seps, System.StringSplitOptions.RemoveEmptyEntries);
-            if (abcd.Length > 2)
+            string[] popupAdParts = FinalData["popupad"].Split(Seps, System.StringSplitOptions.RemoveEmptyEntries);
+            if (popupAdParts.Length > 2)
             {
-                popupAdForEveryPage.mypackageID = abcd[0];
-                popupAdClickLink = abcd[2];
-                StartCoroutine(LoadImageForPopup(abcd[1]));
+                popupAdForEveryPage.mypackageID = popupAdParts[0];
+                popupAdClickLink = popupAdParts[2];
+                StartCoroutine(LoadImageForPopup(popupAdParts[1]));
             }
         }
         if (dataa.ContainsKey("lfdelay") && dataa["lfdelay"] != "0")
@@ -524,8 +524,7 @@ public class GameConfigs2018 : MonoBehaviour
         }
         if (dataa.ContainsKey("extrakeys") && dataa["extrakeys"] != string.Empty && dataa["extrakeys"] != null)
         {
-            string extraKeysStr = dataa["extrakeys"];
-            Dictionary<string, string> extraKeysData = PlayFab.Json.PlayFabSimpleJson.DeserializeObject<Dictionary<string, string>>(extraKeysStr, PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
+            Dictionary<string, string> extraKeysData = PlayFab.Json.PlayFabSimpleJson.DeserializeObject<Dictionary<string, string>>(dataa["extrakeys"], PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
             if (extraKeysData != null)
             {
                 if (extraKeysData.ContainsKey("needPreFailAd") && extraKeysData["needPreFailAd"] != null)
@@ -577,13 +576,13 @@ public class GameConfigs2018 : MonoBehaviour
 
         if (isTester)
         {
-            var request2 = new UpdateUserTitleDisplayNameRequest();
-            request2.DisplayName = Regex.Replace(SystemInfo.deviceModel + SystemInfo.deviceName, "[^0-9a-zA-Z]+", string.Empty);
-            PlayFabClientAPI.UpdateUserTitleDisplayName(request2,
+            var request = new UpdateUserTitleDisplayNameRequest();
+            request.DisplayName = Regex.Replace(SystemInfo.deviceModel + SystemInfo.deviceName, "[^0-9a-zA-Z]+", string.Empty);
+            PlayFabClientAPI.UpdateUserTitleDisplayName(request,
            (result) =>
            {
            },
-           (Errorr) =>
+           (error) =>
            {
            }
          );
