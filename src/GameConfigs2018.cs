@@ -951,19 +951,19 @@ public class GameConfigs2018 : MonoBehaviour
             if (!PlayerPrefs.HasKey(Zenritro_Utils2018.promoCode1))
             {
                 PlayerPrefs.SetString(Zenritro_Utils2018.promoCode1, "Used");
-                int wat = int.Parse(Zenritro_Utils2018.promoCode1.Split('_')[1]) - 1;
-                if (wat < mee.inappIds_All.Length)
+                int reward = int.Parse(Zenritro_Utils2018.promoCode1.Split('_')[1]) - 1;
+                if (reward < mee.inappIds_All.Length)
                 {
-                    pur.productId = mee.inappIds_All[wat];
+                    pur.productId = mee.inappIds_All[reward];
                     fromPromo = true;
                     this.SendMessage("InappSuccessCallBacks", pur);
-                } else if (wat >= 10)
+                } else if (reward >= 10)
                 {
-                    wat++;
-                    this.SendMessage("AddCoinsCallBack", wat);
+                    reward++;
+                    this.SendMessage("AddCoinsCallBack", reward);
                 } else
                 {
-                    Zenritro_Utils2018.jarToast("promo code reward issue \n don't have inapps at " + wat);
+                    Zenritro_Utils2018.jarToast("promo code reward issue \n don't have inapps at " + reward);
                 }
                 Zenritro_Utils2018.jarToast("Successfully Promo Code activated..! \n" + dataa);
             } else
@@ -976,19 +976,19 @@ public class GameConfigs2018 : MonoBehaviour
             if (!PlayerPrefs.HasKey(Zenritro_Utils2018.promoCode2))
             {
                 PlayerPrefs.SetString(Zenritro_Utils2018.promoCode2, "Used");
-                int wat = int.Parse(Zenritro_Utils2018.promoCode2.Split('_')[1]) - 1;
-                if (wat < mee.inappIds_All.Length)
+                int reward = int.Parse(Zenritro_Utils2018.promoCode2.Split('_')[1]) - 1;
+                if (reward < mee.inappIds_All.Length)
                 {
-                    pur.productId = mee.inappIds_All[wat];
+                    pur.productId = mee.inappIds_All[reward];
                     fromPromo = true;
                     this.SendMessage("InappSuccessCallBacks", pur);
-                } else if (wat >= 10)
+                } else if (reward >= 10)
                 {
-                    wat++;
-                    this.SendMessage("AddCoinsCallBack", wat);
+                    reward++;
+                    this.SendMessage("AddCoinsCallBack", reward);
                 } else
                 {
-                    Zenritro_Utils2018.jarToast("promo code reward issue \n don't have inapps at " + wat);
+                    Zenritro_Utils2018.jarToast("promo code reward issue \n don't have inapps at " + reward);
                 }
                 Zenritro_Utils2018.jarToast("Successfully Promo Code activated..! \n" + dataa);
             } else
@@ -1001,19 +1001,19 @@ public class GameConfigs2018 : MonoBehaviour
             if (!PlayerPrefs.HasKey(Zenritro_Utils2018.promoCode3))
             {
                 PlayerPrefs.SetString(Zenritro_Utils2018.promoCode3, "Used");
-                int wat = int.Parse(Zenritro_Utils2018.promoCode3.Split('_')[1]) - 1;
-                if (wat < mee.inappIds_All.Length)
+                int reward = int.Parse(Zenritro_Utils2018.promoCode3.Split('_')[1]) - 1;
+                if (reward < mee.inappIds_All.Length)
                 {
-                    pur.productId = mee.inappIds_All[wat];
+                    pur.productId = mee.inappIds_All[reward];
                     fromPromo = true;
                     this.SendMessage("InappSuccessCallBacks", pur);
-                } else if (wat >= 10)
+                } else if (reward >= 10)
                 {
-                    wat++;
-                    this.SendMessage("AddCoinsCallBack", wat);
+                    reward++;
+                    this.SendMessage("AddCoinsCallBack", reward);
                 } else
                 {
-                    Zenritro_Utils2018.jarToast("promo code reward issue \n don't have inapps at " + wat);
+                    Zenritro_Utils2018.jarToast("promo code reward issue \n don't have inapps at " + reward);
                 }
                 Zenritro_Utils2018.jarToast("Successfully Promo Code activated..!");
             } else
