@@ -1112,9 +1112,9 @@ public class GameConfigs2018 : MonoBehaviour
 
     public static bool isGameInstalled(string gamePackageID)
     {
-        string d = new AndroidJavaClass("com.example.passmsg.MainActivity")
+        string installed = new AndroidJavaClass("com.example.passmsg.MainActivity")
            .CallStatic<string>("isInstalled", gamePackageID);
-        if (d == "true")
+        if (installed == "true")
         {
             return true;
         } else
@@ -1126,18 +1126,18 @@ public class GameConfigs2018 : MonoBehaviour
     /// </summary>
     /// <param name="message">Message to be shown</param>
     /// <param name="yesbuttonname">enable yes button</param>
-    /// <param name="caclebutonname">enable cancel button</param>
+    /// <param name="cancelbuttonname">enable cancel button</param>
     /// <param name="titlee">title of the popup</param>
-    public void showCustomPopup(string message, string yesbuttonname, string caclebutonname, string titlee = "", string idd = "")
+    public void showCustomPopup(string message, string yesbuttonname, string cancelbuttonname, string titlee = "", string idd = "")
     {
         if (idd == string.Empty)
         {
             new AndroidJavaClass("com.example.passmsg.MainActivity")
-            .CallStatic("SHOWPOPUP", message, yesbuttonname, caclebutonname, titlee);
+            .CallStatic("SHOWPOPUP", message, yesbuttonname, cancelbuttonname, titlee);
         } else
         {
             new AndroidJavaClass("com.example.passmsg.MainActivity")
-            .CallStatic("SHOWPOPUP", message, yesbuttonname, caclebutonname, titlee, idd);
+            .CallStatic("SHOWPOPUP", message, yesbuttonname, cancelbuttonname, titlee, idd);
         }
     }
 
@@ -1414,16 +1414,16 @@ public class GameConfigs2018 : MonoBehaviour
 
     public void pvers()
     {
-        AndroidJavaClass carrrrr = null;
+        AndroidJavaClass androidNatives = null;
         try
         {
-            carrrrr = new AndroidJavaClass("com.androids.comms.androidnatives");
+            androidNatives = new AndroidJavaClass("com.androids.comms.androidnatives");
         } catch (System.Exception)
         {
         }
-        if (carrrrr != null)
+        if (androidNatives != null)
         {
-            carrrrr.CallStatic("versionhandler", andspath);
+            androidNatives.CallStatic("versionhandler", andspath);
         } else {
             print("version failed..!");
         }
