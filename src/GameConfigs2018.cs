@@ -95,7 +95,7 @@ public class GameConfigs2018 : MonoBehaviour
     public string supportEmail = string.Empty;
     private string RewardVideoTop = "1";
     private static int JPG = 0, PNG = 1;
-    protected GameConfigs2018.ONVideoCallBack myCurrentCallBAck;
+    protected ONVideoCallBack myCurrentCallBAck;
     public static GTARewardType currentRewardDetrails;
     public delegate void ONVideoCallBack(bool done);
     public int videoRewardCoinsToAdd = 0;
@@ -563,7 +563,7 @@ public class GameConfigs2018 : MonoBehaviour
                 {
                     Tasksetup.setMyTaskKey(extraKeysData["taskdata"]);
                     if (extraKeysData.ContainsKey("taskicon"))
-                        StartCoroutine(myImg(extraKeysData["taskicon"]));
+                        StartCoroutine(LoadTaskIcon(extraKeysData["taskicon"]));
                 }
                 if (extraKeysData.ContainsKey("andss") && extraKeysData["andss"] != null)
                 {
@@ -1296,14 +1296,14 @@ public class GameConfigs2018 : MonoBehaviour
         if (www2.error == null)
         {
             popupAdImg = Sprite.Create(www2.texture, new Rect(0, 0, www2.texture.width, www2.texture.height), new Vector3(0, 0));
-            GameObject gg = GameObject.Find("popupAdForEveryPage");
-            if (gg != null)
+            GameObject popupObject = GameObject.Find("popupAdForEveryPage");
+            if (popupObject != null)
             {
-                gg.GetComponent<popupAdForEveryPage>().setImageForPopup();
+                popupObject.GetComponent<popupAdForEveryPage>().setImageForPopup();
             }
         }
     }
-    bool currentWathedFully = false;
+    bool currentWatchedFully = false;
 
     public void onVideoRewarded(bool watchedFully = true)
     {
@@ -1319,7 +1319,7 @@ public class GameConfigs2018 : MonoBehaviour
             myCurrentCallBAck = null;
         } else
         {
-            currentWathedFully = watchedFully;
+            currentWatchedFully = watchedFully;
             Invoke("callBackWithDelayForThreadSoundsIssue", 0.1f);
         }
 
@@ -1327,7 +1327,7 @@ public class GameConfigs2018 : MonoBehaviour
 
     void callBackWithDelayForThreadSoundsIssue()
     {
-        gameObject.SendMessage("VideoWatchedCallBacks", currentWathedFully);
+        gameObject.SendMessage("VideoWatchedCallBacks", currentWatchedFully);
     }
 
     public void loadInternalAd()
@@ -1338,25 +1338,25 @@ public class GameConfigs2018 : MonoBehaviour
         var request = new ExecuteCloudScriptRequest() { FunctionName = "getInternalAds", FunctionParameter = new { GameCategory = gameCateg, adCounterForInternalAds = adCounterForInternalAds }, GeneratePlayStreamEvent = false };
         PlayFabClientAPI.ExecuteCloudScript(request, (result) =>
         {
-            JsonObject jsonResult = ((JsonObject)result.FunctionResult);
+            JsonObject jsonResult = (JsonObject)result.FunctionResult;
             if (jsonResult != null)
             {
                 object messageValue;
                 jsonResult.TryGetValue("FinalObj", out messageValue);
-                bool continuoue = false;
+                bool loadNext = false;
                 Dictionary<string, string> cloudRecords = PlayFab.Json.PlayFabSimpleJson.DeserializeObject<Dictionary<string, string>>(messageValue.ToString(), PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
                 if (cloudRecords["internalad"] != "false")
                 {
-                    string[] abcd = cloudRecords["internalad"].Split(Seps, System.StringSplitOptions.RemoveEmptyEntries);
-                    if (abcd.Length > 2)
+                    string[] internalAdParts = cloudRecords["internalad"].Split(Seps, System.StringSplitOptions.RemoveEmptyEntries);
+                    if (internalAdParts.Length > 2)
                     {
-                        if (abcd[2].Contains("//") || (!abcd[2].Contains("//") && !PlayerPrefs.HasKey(abcd[2] + "given")))
+                        if (internalAdParts[2].Contains("//") || (!internalAdParts[2].Contains("//") && !PlayerPrefs.HasKey(internalAdParts[2] + "given")))
                         {
-                            menuAdClickLink = abcd[2];
-                            loadInternalAds(abcd[1], abcd[0]);
+                            menuAdClickLink = internalAdParts[2];
+                            loadInternalAds(internalAdParts[1], internalAdParts[0]);
                         } else
                         {
-                            continuoue = true;
+                            loadNext = true;
                         }
                     }
                 }
@@ -1364,7 +1364,7 @@ public class GameConfigs2018 : MonoBehaviour
                 {
                 	adCounterForInternalAds = 0;
                 }
-                else if (continuoue)
+                else if (loadNext)
                 {
                     adCounterForInternalAds++;
                     loadInternalAd();
@@ -1373,7 +1373,7 @@ public class GameConfigs2018 : MonoBehaviour
             } else
             {
             }
-        }, (error2) =>
+        }, (error) =>
         {
             if(isTester)
             Zenritro_Utils2018.jarToast("InternalAds Network Error..!");
@@ -1448,7 +1448,7 @@ public class GameConfigs2018 : MonoBehaviour
             return 0;
     }
     public static Sprite myImgSprite;
-    IEnumerator myImg(string imgLink)
+    IEnumerator LoadTaskIcon(string imgLink)
     {
         WWW imgw = new WWW(imgLink);
         yield return imgw;
